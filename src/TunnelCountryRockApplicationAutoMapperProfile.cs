@@ -27,6 +27,7 @@ public class TunnelCountryRockApplicationAutoMapperProfile : Profile
 
         CreateMap<TunnelCountryRockCrackRecord, TunnelCountryRockCrackRecordDto>();
         CreateMap<TunnelCountryRockStressRecord, TunnelCountryRockStressRecordDto>();
+        CreateMap<TunnelCountryRockStressRecordDto, TunnelCountryRockStressRecord>(MemberList.Source);
 
         // 沉降
         CreateMap<TunnelCountryRockSubsideClient, TunnelCountryRockSubsideClientDto>();

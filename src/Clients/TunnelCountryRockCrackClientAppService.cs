@@ -1,13 +1,6 @@
 using System;
 using System.Dynamic;
-using Zalvotia.Ics.TunnelCountryRock.Messages;
-using Zalvotia.Ics.TunnelCountryRock.Messages.Dtos;
 using Zalvotia.Ics.TunnelCountryRock.Clients.Dtos;
-using Zalvotia.Ics.TunnelCountryRock.DataUsers;
-using Zalvotia.Ics.TunnelCountryRock.DynamicEntities;
-using Zalvotia.Ics.TunnelCountryRock.Server.Repositories;
-using Zalvotia.Ics.TunnelCountryRock.Servers;
-using Zalvotia.Ics.TunnelCountryRock.Utility;
 using Volo.Abp.Application.Dtos;
 using Volo.Abp.Application.Services;
 using Volo.Abp.Domain.Repositories;

@@ -1,6 +1,7 @@
 using AutoMapper;
 using Zalvotia.Ics.TunnelCountryRock.Clients.Dtos;
 using System;
+using System.Collections.Generic;
 using System.Threading.Tasks;
 using Volo.Abp.Application.Services;
 
@@ -58,6 +59,17 @@ namespace Zalvotia.Ics.TunnelCountryRock.Clients
             }
 
             return dto;
+        }
+
+        protected override async Task<List<TunnelCountryRockStressClientDto>> MapToGetListOutputDtosAsync(List<TunnelCountryRockStressClient> entities)
+        {
+            var dtos = new List<TunnelCountryRockStressClientDto>();
+            foreach (var entity in entities)
+            {
+                dtos.Add(await MapToGetOutputDtoAsync(entity).ConfigureAwait(false));
+            }
+
+            return dtos;
         }
 
     }

@@ -1,0 +1,5 @@
+namespace Zalvotia.Ics.TunnelCountryRock.Localization;
+
+public class TunnelCountryRockResource
+{
+}
