@@ -21,6 +21,7 @@ Thread.CurrentPrincipal = new ClaimsPrincipal(new ClaimsIdentity(new[]
     "TunnelCountryRock.TunnelCountryRockStressClient",
     "TunnelCountryRock.TunnelCountryRockStressClient.Create",
     "TunnelCountryRock.TunnelCountryRockStressRecord",
+    "TunnelCountryRock.TunnelCountryRockStressRecord.Create",
 }.Select(permission => new Claim("Permission", permission)), "Example"));
 
 using var application = await AbpApplicationFactory.CreateAsync<ExampleModule>();

@@ -6,6 +6,7 @@ using Volo.Abp.Authorization;
 using Volo.Abp.Domain.Entities;
 using Xunit;
 using Zalvotia.Ics.TunnelCountryRock.Clients;
+using Zalvotia.Ics.TunnelCountryRock.Records;
 
 namespace Zalvotia.Ics.TunnelCountryRock.Tests;
 
@@ -89,8 +90,17 @@ public class ClientAppServiceTests : TunnelCountryRockTestBase
         SignIn("TunnelCountryRock.TunnelCountryRockClientGroup");
         await groups.GetListAsync(new());
         await Assert.ThrowsAsync<AbpAuthorizationException>(() => groups.CreateAsync(new() { Name = "Group" }));
+        SignIn("TunnelCountryRock.TunnelCountryRockStressRecord");
+        var stressRecords = GetRequiredService<ITunnelCountryRockStressRecordAppService>();
+        await Assert.ThrowsAsync<AbpAuthorizationException>(() => stressRecords.CreateAsync(new()));
+        await Assert.ThrowsAsync<AbpAuthorizationException>(() => stressRecords.UpdateAsync(Guid.NewGuid(), new()));
+        await Assert.ThrowsAsync<AbpAuthorizationException>(() => stressRecords.DeleteAsync(Guid.NewGuid()));
         SignIn();
         await Assert.ThrowsAsync<AbpAuthorizationException>(() => groups.GetListAsync(new()));
+        await Assert.ThrowsAsync<AbpAuthorizationException>(() => groups.GetAllListAsync());
+        await Assert.ThrowsAsync<AbpAuthorizationException>(() => stressRecords.GetReportListAsync(new()));
+        await Assert.ThrowsAsync<AbpAuthorizationException>(() => GetRequiredService<ITunnelCountryRockCrackRecordAppService>().GetReportListAsync(new()));
+        await Assert.ThrowsAsync<AbpAuthorizationException>(() => GetRequiredService<ITunnelCountryRockSubsideRecordAppService>().GetReportListAsync(new()));
     }
 
     [Fact]

@@ -30,6 +30,7 @@ public class TunnelCountryRockClientGroupAppService : CrudAppService
 
     public async Task<ListResultDto<TunnelCountryRockClientGroupDto>> GetAllListAsync()
     {
+        await CheckPolicyAsync(GetListPolicyName);
         var list = await _repository.GetListAsync().ConfigureAwait(false);
         return new ListResultDto<TunnelCountryRockClientGroupDto>(await MapToGetListOutputDtosAsync(list)
             .ConfigureAwait(false));

@@ -33,6 +33,7 @@ public class TunnelCountryRockCrackRecordAppService : ReadOnlyAppService<TunnelC
 
     public async Task<List<TunnelCountryRockReportDto>> GetReportListAsync(TunnelCountryRockReportRequestDto input)
     {
+        await CheckPolicyAsync(GetListPolicyName);
 
         if (!input.StartTime.HasValue)
         {

@@ -14,6 +14,9 @@ public class TunnelCountryRockStressRecordAppService : CrudAppService<TunnelCoun
 {
     protected override string GetPolicyName { get; set; } = "TunnelCountryRock.TunnelCountryRockStressRecord";
     protected override string GetListPolicyName { get; set; } = "TunnelCountryRock.TunnelCountryRockStressRecord";
+    protected override string CreatePolicyName { get; set; } = "TunnelCountryRock.TunnelCountryRockStressRecord.Create";
+    protected override string UpdatePolicyName { get; set; } = "TunnelCountryRock.TunnelCountryRockStressRecord.Update";
+    protected override string DeletePolicyName { get; set; } = "TunnelCountryRock.TunnelCountryRockStressRecord.Delete";
 
     private readonly ITunnelCountryRockStressRecordRepository _repository;
     private readonly ITunnelCountryRockStressClientRepository _clientRepository;
@@ -27,6 +30,7 @@ public class TunnelCountryRockStressRecordAppService : CrudAppService<TunnelCoun
 
     public async Task<List<TunnelCountryRockReportDto>> GetReportListAsync(TunnelCountryRockReportRequestDto input)
     {
+        await CheckPolicyAsync(GetListPolicyName);
         if (input.StartTime == null) {
             input.StartTime = DateTime.Today;
         }

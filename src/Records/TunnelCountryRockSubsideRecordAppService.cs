@@ -28,6 +28,7 @@ public class TunnelCountryRockSubsideRecordAppService : ReadOnlyAppService<Tunne
 
     public async Task<List<TunnelCountryRockReportDto>> GetReportListAsync(TunnelCountryRockReportRequestDto input)
     {
+        await CheckPolicyAsync(GetListPolicyName);
         input.StartTime ??= DateTime.Today;
         input.EndTime ??= DateTime.Today.AddDays(1);
         
