@@ -19,8 +19,8 @@ public class RecordAppServiceTests : TunnelCountryRockTestBase
 
     private static void AssertAverages(List<TunnelCountryRockReportDto> reports, Guid withRecords, Guid withoutRecords)
     {
-        Assert.Equal(new[] { 2.0, 5, 0, 0 }, reports.Single(x => x.ClientId == withRecords).Items.Select(x => x.Value));
-        Assert.Equal(new double[4], reports.Single(x => x.ClientId == withoutRecords).Items.Select(x => x.Value));
+        Assert.Equal(new[] { 2.0, 5, 0 }, reports.Single(x => x.ClientId == withRecords).Items.Select(x => x.Value));
+        Assert.Equal(new double[3], reports.Single(x => x.ClientId == withoutRecords).Items.Select(x => x.Value));
     }
 
     [Fact]
@@ -66,7 +66,7 @@ public class RecordAppServiceTests : TunnelCountryRockTestBase
 
         await records.CreateAsync(new() { ClientId = withRecords.Id, RecordTime = DateTime.Today.AddMinutes(5), Value = 7 });
         var today = (await records.GetReportListAsync(new())).Single(x => x.ClientId == withRecords.Id).Items;
-        Assert.Equal((24 * 6 + 1, DateTime.Today, 7.0), (today.Count, today[0].Time, today[0].Value));
+        Assert.Equal((24 * 6, DateTime.Today, 7.0), (today.Count, today[0].Time, today[0].Value));
     }
 
     [Fact]

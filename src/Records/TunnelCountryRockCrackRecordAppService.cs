@@ -69,7 +69,7 @@ public class TunnelCountryRockCrackRecordAppService : ReadOnlyAppService<TunnelC
 
             var tempTime = input.StartTime.Value;
 
-            while (tempTime <= input.EndTime)
+            while (tempTime < input.EndTime)
             {
                 var tempDatas = clientData.Where(x => x.RecordTime >= tempTime && x.RecordTime < tempTime + intervalTime);
 

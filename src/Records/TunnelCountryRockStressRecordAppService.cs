@@ -54,7 +54,7 @@ public class TunnelCountryRockStressRecordAppService : CrudAppService<TunnelCoun
             };
             var clientRecords = records.Where(x => x.ClientId == client.Id);
             var tempTime = input.StartTime.Value;
-            while (tempTime <= input.EndTime)
+            while (tempTime < input.EndTime)
             {
                 var items = clientRecords.Where(x => x.RecordTime >= tempTime && x.RecordTime < tempTime + diff);
                 report.Items.Add(new TunnelCountryRockTimeValueItemDto {

@@ -49,7 +49,7 @@ public class TunnelCountryRockSubsideRecordAppService : ReadOnlyAppService<Tunne
             };
             var listByClientId = list.Where(x => x.ClientId == client.Id);
             var tempTime = input.StartTime.Value;
-            while (tempTime <= input.EndTime)
+            while (tempTime < input.EndTime)
             {
                 var listByTime = listByClientId.Where(x => x.RecordTime >= tempTime && x.RecordTime < tempTime + diff);
                 item.Items.Add(new TunnelCountryRockTimeValueItemDto()
