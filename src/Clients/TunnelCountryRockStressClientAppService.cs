@@ -50,12 +50,12 @@ namespace Zalvotia.Ics.TunnelCountryRock.Clients
 
             // One extra repository query per mapped entity, so a page of N clients costs N group
             // lookups.
-            var Group = await _clientGroupRepository.FindAsync(x => x.Id == dto.GroupId).ConfigureAwait(false);
+            var group = await _clientGroupRepository.FindAsync(x => x.Id == dto.GroupId).ConfigureAwait(false);
 
             // A missing or deleted group leaves GroupName unset rather than failing the read.
-            if (Group != null)
+            if (group != null)
             {
-                dto.GroupName = Group.Name;
+                dto.GroupName = group.Name;
             }
 
             return dto;

@@ -48,9 +48,7 @@ namespace Zalvotia.Ics.TunnelCountryRock.Clients
         {
             // The filter is always applied, so a request whose ClientId matches no client returns
             // an empty list rather than all nodes.
-            var query = (await base.CreateFilteredQueryAsync(input).ConfigureAwait(false)).Where(x => x.ClientId == input.ClientId);
-
-            return query;
+            return (await base.CreateFilteredQueryAsync(input).ConfigureAwait(false)).Where(x => x.ClientId == input.ClientId);
         }
     }
 }
