@@ -1,5 +1,5 @@
 // A short console host: boots the module with the ABP application factory, signs in with the stand-in
-// (Permission claims of the current principal), and calls a few jobs.
+// (Permission claims of the current principal), and calls a few app services.
 using System;
 using System.Linq;
 using System.Security.Claims;
